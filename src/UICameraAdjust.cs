@@ -1,0 +1,1 @@
+using UnityEngine;using System.Collections;public class UICameraAdjust:MonoBehaviour{float standard_height=480;float standard_width=800;void Start(){float device_width=camera.rect.width;float device_height=camera.rect.height;camera.aspect=device_width*standard_width/(device_height*standard_height);}}
