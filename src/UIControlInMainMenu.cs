@@ -351,7 +351,7 @@ public class UIControlInMainMenu : MonoBehaviour {
                 if (instance.isShowGoldNotEnoughPop) {
                     instance.isShowGoldNotEnoughPop = false;
                     instance.isShowPopWindow = false;
-                    MainMenuGameControl.instance.hidePopWindow();
+                    hidePopWindow();
 
                     if (UIPublic.instance != null)
                         UIPublic.instance.enableControl();
@@ -365,7 +365,7 @@ public class UIControlInMainMenu : MonoBehaviour {
                 else if (instance.isShowMoneyNotEnoughPop) {
                     instance.isShowMoneyNotEnoughPop = false;
                     instance.isShowPopWindow = false;
-                    MainMenuGameControl.instance.hidePopWindow();
+                    hidePopWindow();
 
                     if (UIPublic.instance != null)
                         UIPublic.instance.enableControl();
@@ -377,7 +377,7 @@ public class UIControlInMainMenu : MonoBehaviour {
 				else if (instance.isShowVideoReward) {
 					instance.isShowVideoReward = false;
 					instance.isShowPopWindow = false;
-					MainMenuGameControl.instance.hidePopWindow();
+					hidePopWindow();
 
 					if(UIPublic.instance != null){
 						UIPublic.instance.enableControl();
@@ -423,11 +423,11 @@ public class UIControlInMainMenu : MonoBehaviour {
                 }
                 else if (UICreatePlayer.instance == null) {
                     if (UIDailyBonus.instance != null)
-                        MainMenuGameControl.instance.hideDailyBonus();
+                        hideDailyBonus();
                     else if (UISetting.instance != null)
-                        MainMenuGameControl.instance.hideSetting();
+                        hideSetting();
                     else if (UISale.instance != null)
-                        MainMenuGameControl.instance.hideSale();
+                        hideSale();
                     else if (UIExit.instance != null)
                         hideExit();
                     else

@@ -28,7 +28,7 @@ public class UIDailyBonus : MonoBehaviour {
 
     void close(GameObject obj) {
         AudioController.instance.play(AudioType.Button_Press);
-        MainMenuGameControl.instance.hideDailyBonus();
+        UIControlInMainMenu.instance.hideDailyBonus();
     }
 
     public void disableControl() {

@@ -50,7 +50,7 @@ public class UISetting : MonoBehaviour
 	void close(GameObject obj)
 	{
 		AudioController.instance.play(AudioType.Button_Press);
-		MainMenuGameControl.instance.hideSetting();
+		UIControlInMainMenu.instance.hideSetting();
 	}
 	
 	public void hide() 

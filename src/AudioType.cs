@@ -1,0 +1,5 @@
+public enum AudioType {
+    Button_Press,
+    Menu,
+    BackGroundMusicInPlay
+}

@@ -1,0 +1,9 @@
+public enum GameState {
+    HomePage,
+    CareerUI,
+    QuickStart,
+    SelectMoto,
+    Play,
+    Pause,
+    Complete
+}

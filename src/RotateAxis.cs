@@ -1,0 +1,5 @@
+public enum RotateAxis {
+    x,
+    y,
+    z
+}
