@@ -82,8 +82,8 @@ public static class Program {
     }
 
     public static void run(string line) {
-        string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
-        if (words.Length == 0)
+        string[] words = line.TrimStart().Split(' ', 3);
+        if (words[0] == "")
             return;
         GameObject target = words.Length > 1 ? find(words[1]) : null;
         if (words.Length > 1 && target == null && words[0] != "key" && words[0] != "wait") {

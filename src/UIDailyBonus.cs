@@ -112,7 +112,7 @@ public class UIDailyBonus : MonoBehaviour {
 			btGet [i].isEnabled = false;
 		
 		// -1 means nothing to claim today. Days 0 through the claimed count mod 7 then show as
-		// taken; for example, 9 claims mark days 0 to 2.
+		// taken; for example, 10 claims (count 9) mark days 0 to 2.
 		if (currentDay != -1) {
 			for (int i = 0; i < currentDay; i++) {
 				getIcon [i].SetActiveRecursively (true);

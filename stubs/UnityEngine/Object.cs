@@ -7,7 +7,26 @@ using System.Linq;
 
 namespace UnityEngine {
     public class Object {
+        internal bool destroyed;
         public virtual string name { get; set; }
+
+        // As in Unity, a destroyed object compares equal to null.
+        public static bool operator ==(Object x, Object y) {
+            bool xNull = x is null || x.destroyed, yNull = y is null || y.destroyed;
+            return xNull || yNull ? xNull && yNull : ReferenceEquals(x, y);
+        }
+
+        public static bool operator !=(Object x, Object y) {
+            return !(x == y);
+        }
+
+        public override bool Equals(object other) {
+            return ReferenceEquals(this, other);
+        }
+
+        public override int GetHashCode() {
+            return base.GetHashCode();
+        }
 
         public override string ToString() {
             return name;
@@ -30,8 +49,10 @@ namespace UnityEngine {
             foreach (MonoBehaviour mb in go.components.OfType<MonoBehaviour>()) {
                 if (mb.awoken)
                     Engine.call(mb, "OnDestroy");
-                mb.destroyed = true;
             }
+            foreach (Component component in go.components)
+                component.destroyed = true;
+            go.destroyed = true;
             if (go.transform.parent != null)
                 go.transform.parent.children.Remove(go.transform);
             Engine.roots.Remove(go);
@@ -118,7 +139,7 @@ namespace UnityEngine {
     }
 
     public class MonoBehaviour : Behaviour {
-        internal bool awoken, started, destroyed;
+        internal bool awoken, started;
 
         public void Invoke(string methodName, float time) {
             Engine.invokes.Add(Tuple.Create(this, methodName, Time.time + time));
