@@ -11,7 +11,9 @@ namespace UnityEngine {
     public static class Engine {
         public static readonly List<GameObject> roots = new List<GameObject>();
         public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-        internal static readonly List<Tuple<MonoBehaviour, string, float>> invokes = new List<Tuple<MonoBehaviour, string, float>>();
+        internal static readonly List<Tuple<MonoBehaviour, string, double>> invokes = new List<Tuple<MonoBehaviour, string, double>>();
+        // Seconds played, as a double so that frames of 0.02 s add up exactly enough for Invoke.
+        internal static double time;
         internal static KeyCode? keyDown;
         internal static string levelToLoad;
         private static KeyCode? keyPressed;
@@ -68,7 +70,7 @@ namespace UnityEngine {
 
         public static void frame(float deltaTime) {
             Time.deltaTime = deltaTime;
-            Time.time += deltaTime;
+            time += deltaTime;
             keyDown = keyPressed;
             keyPressed = null;
             List<MonoBehaviour> all = behaviours();
@@ -82,7 +84,7 @@ namespace UnityEngine {
                 if (mb.started && live(mb))
                     call(mb, "Update");
             }
-            foreach (var due in invokes.Where(i => i.Item3 <= Time.time + 0.0001f).ToList()) {
+            foreach (var due in invokes.Where(i => i.Item3 <= time + 0.000001).ToList()) {
                 invokes.Remove(due);
                 if (!due.Item1.destroyed)
                     call(due.Item1, due.Item2);

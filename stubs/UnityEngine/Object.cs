@@ -142,7 +142,7 @@ namespace UnityEngine {
         internal bool awoken, started;
 
         public void Invoke(string methodName, float time) {
-            Engine.invokes.Add(Tuple.Create(this, methodName, Time.time + time));
+            Engine.invokes.Add(Tuple.Create(this, methodName, Engine.time + time));
         }
     }
 

@@ -35,7 +35,7 @@ namespace UnityEngine {
         }
 
         public override string ToString() {
-            return "(" + x + " " + y + " " + z + ")";
+            return "(" + x.ToString("0.##") + " " + y.ToString("0.##") + " " + z.ToString("0.##") + ")";
         }
     }
 
@@ -50,7 +50,7 @@ namespace UnityEngine {
         }
 
         public override string ToString() {
-            return x + " " + y + " " + width + " " + height;
+            return x.ToString("0.##") + " " + y.ToString("0.##") + " " + width.ToString("0.##") + " " + height.ToString("0.##");
         }
     }
 
@@ -100,7 +100,6 @@ namespace UnityEngine {
 
     public static class Time {
         public static float deltaTime;
-        public static float time;
     }
 
     public static class Screen {
