@@ -13,12 +13,12 @@ public class GameData {
     public static bool isNotificationOn = PlayerPrefs.GetInt("isNotificationOn", 1) == 1;
     public static bool isMusicOn = PlayerPrefs.GetInt("isMusicOn", 1) == 1;
     public static bool isSoundOn = PlayerPrefs.GetInt("isSoundOn", 1) == 1;
-    public static int[] nextAchievementGetIndex = getInts("nextAchievementGetIndex", 8, 0);
-    public static int[] canGetAchievementIndex = getInts("canGetAchievementIndex", 8, -1);
+    public static int[] nextAchievementGetIndex = getInts("nextAchievementGetIndex", 8, 0, 0);
+    public static int[] canGetAchievementIndex = getInts("canGetAchievementIndex", 8, -1, -1);
     // Only the first level is open on a first run.
-    public static bool[] isLevelUnlock = System.Array.ConvertAll(getInts("isLevelUnlock", 40, 0), v => v == 1);
+    public static bool[] isLevelUnlock = System.Array.ConvertAll(getInts("isLevelUnlock", 40, 1, 0), v => v == 1);
     // 7 means no rank yet.
-    public static int[] levelRank = getInts("levelRank", 40, 7);
+    public static int[] levelRank = getInts("levelRank", 40, 7, 7);
     public static int bestSpeed = PlayerPrefs.GetInt("bestSpeed", 0);
     public static int gameLength = PlayerPrefs.GetInt("gameLength", 0);
     public static int completeRaceNum = PlayerPrefs.GetInt("completeRaceNum", 0);
@@ -27,10 +27,11 @@ public class GameData {
     public static int buyColorNum = PlayerPrefs.GetInt("buyColorNum", 0);
     public static int upgradeNum = PlayerPrefs.GetInt("upgradeNum", 0);
 
-    static int[] getInts(string key, int count, int defaultValue) {
+    // The first element's default may differ from the others'.
+    static int[] getInts(string key, int count, int firstDefault, int defaultValue) {
         int[] values = new int[count];
         for (int i = 0; i < count; i++)
-            values[i] = PlayerPrefs.GetInt(key + i, key == "isLevelUnlock" && i == 0 ? 1 : defaultValue);
+            values[i] = PlayerPrefs.GetInt(key + i, i == 0 ? firstDefault : defaultValue);
         return values;
     }
 
