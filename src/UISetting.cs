@@ -88,7 +88,6 @@ public class UISetting : MonoBehaviour
 	
 	void normaliseScale()
 	{
-		Transform[] childTransform = GetComponentsInChildren<Transform>();
 		transform.localScale = Vector3.one;
 	}
 	
