@@ -51,8 +51,7 @@ public class UICreatePlayer : MonoBehaviour {
     }
 
     private bool validateFormat() {
-        string name = inputField.value;
-        name = name.Trim();
+        string name = inputField.value.Trim();
         if (name.CompareTo(string.Empty) == 0 || name == null)
             return false;
 
