@@ -22,8 +22,8 @@ public class UIadjustScreen : MonoBehaviour
 		// Example: at 960x540, xratio is 1.2 and yratio is 1.125. An inset of (10,20,100,50)
 		// becomes (12,22.5,120,56.25). Width and height scale separately, so aspect ratio is not
 		// kept.
-		float xratio = (float)Screen.width/(float)standard_width;
-		float yratio = (float)Screen.height/(float)standard_height;
+		float xratio = (float)Screen.width/standard_width;
+		float yratio = (float)Screen.height/standard_height;
 		// Shared by every instance; each Awake writes the same value for a given screen.
 		screenScale = new Vector2(xratio,yratio);
 		if(guiTexture != null) 
